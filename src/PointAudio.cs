@@ -13,7 +13,7 @@ public class PointAudio : MonoBehaviour
         points.clip = myclip;
     }
 
-    private void onTriggerEnter(Collider other)
+    private void OnTriggerEnter(Collider other)
     {
         points.Play();
     }

@@ -39,6 +39,12 @@ public class GameTests
     }
 
     [Fact]
+    public void WallPlaysPointAudio()
+    {
+        Assert.Contains("plays point", Play("a 60"));
+    }
+
+    [Fact]
     public void ClickRestartsOnlyAfterTheGameEnds()
     {
         string[] lines = Play("a 5\nclick\na 100\nclick").Split('\n');
