@@ -1,5 +1,4 @@
-// The start: does the engine's and the scene file's part, laying out the level and playing it
-// from typed commands.
+// The start: lays out the level that a scene would hold and plays it from typed commands.
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

@@ -124,7 +124,6 @@ public static class Engine
                 else if (mine.touching.Add(theirs))
                 {
                     Send(new[] { body.gameObject }, "OnTriggerEnter", theirs);
-                    Send(new[] { theirs.gameObject }, "OnTriggerEnter", mine);
                 }
             }
         }
@@ -134,7 +133,7 @@ public static class Engine
 
     static T[] Active<T>() => objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<T>()).ToArray();
 
-    // Sends a message by name to the scripts of active objects, private methods too; Start goes first, once.
+    // Sends a message to the scripts of active objects; Start goes first, once.
     static void Send(IEnumerable<GameObject> to, string message, params object[] args)
     {
         foreach (GameObject o in to.ToArray())
