@@ -102,7 +102,7 @@ public class PlayerController : MonoBehaviour
          }
 
         //touching a wall costs a point, game over if score drops below zero
-        if (other.gameObject.CompareTag("Wall"))
+        if (other.gameObject.CompareTag("Wall") && gameover != 1)
         {
             // At a score of 0, one wall touch gives -1 and ends the game.
             score = score - 1;

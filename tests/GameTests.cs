@@ -4,9 +4,11 @@ using Xunit;
 
 public class GameTests
 {
+    static StringWriter screen;
+
     static string Play(string commands)
     {
-        StringWriter screen = new StringWriter();
+        screen = new StringWriter();
         Console.SetOut(screen);
         Example.Play(new StringReader(commands));
         return screen.ToString();
@@ -36,6 +38,10 @@ public class GameTests
     {
         Assert.Contains("GAME OVER! Tap to Restart!", Play("a 60\nd 200"));
         Assert.True(Example.ball.transform.position.x < -40);
+        Play("d 100");
+        Example.ball.transform.position.x = -9;
+        UnityEngine.Engine.Frame();
+        Assert.DoesNotContain("GAME", screen.ToString());
     }
 
     [Fact]
