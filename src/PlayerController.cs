@@ -95,7 +95,7 @@ public class PlayerController : MonoBehaviour
                 // Setting gameover to 1 stops movement input and lets a click restart the level.
                 gameover = 1;
                 Vector3 movement = Vector3.zero;
-                rb.AddForce(movement);
+                rb.velocity = movement;
             }
             SetCountText();
 
@@ -112,7 +112,7 @@ public class PlayerController : MonoBehaviour
                 score = 0;
                 gameover = 1;
                 Vector3 movement = Vector3.zero;
-                rb.AddForce(movement);
+                rb.velocity = movement;
             }
             SetCountText();
         }

@@ -37,7 +37,7 @@ public class GameTests
     public void WallAtZeroEndsTheGameAndKeysStop()
     {
         Assert.Contains("GAME OVER! Tap to Restart!", Play("a 60\nd 200"));
-        Assert.True(Example.ball.transform.position.x < -40);
+        Assert.True(Example.ball.transform.position.x < -4);
         Play("d 100");
         Example.ball.transform.position.x = -9;
         UnityEngine.Engine.Frame();
