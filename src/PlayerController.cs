@@ -94,8 +94,7 @@ public class PlayerController : MonoBehaviour
                 score = 0;
                 // Setting gameover to 1 stops movement input and lets a click restart the level.
                 gameover = 1;
-                Vector3 movement = Vector3.zero;
-                rb.velocity = movement;
+                rb.velocity = Vector3.zero;
             }
             SetCountText();
 
@@ -111,8 +110,7 @@ public class PlayerController : MonoBehaviour
                 WinText.text = "GAME OVER! Tap to Restart!";
                 score = 0;
                 gameover = 1;
-                Vector3 movement = Vector3.zero;
-                rb.velocity = movement;
+                rb.velocity = Vector3.zero;
             }
             SetCountText();
         }
